@@ -66,7 +66,7 @@ public class UITransitionScreen : MonoBehaviour
         while(elapsed < 1)
         {
             imageRenderer.fillAmount = elapsed;
-            // The fill rate is 3/time per second: with time 3, fill 1s, hold 2s, empty 1s, 3s in
+            // The fill rate is 3/time per second: with time 3, fill 1s, hold 2s, empty 1s, 4s in
             // total.
             elapsed += (1 / (time / 3)) * Time.deltaTime;
             yield return new WaitForEndOfFrame();
