@@ -3,7 +3,6 @@ using System.IO;
 using UnityEngine;
 using UnityEngine.UI;
 
-// The start: plays the engine's part.
 public static class Program
 {
     public static void Main()
@@ -21,7 +20,6 @@ public static class Program
         scene[2].AddComponent<DoggoOrdersInputReader>();
         Image transition = scene[3].AddComponent<Image>();
         scene[3].AddComponent<UITransitionScreen>();
-        scene[4].AddComponent<Image>();
         UIPauseMenu pauseMenu = scene[4].AddComponent<UIPauseMenu>();
         string line;
         while (!Application.quitRequested && (line = reader.ReadLine()) != null)

@@ -9,7 +9,6 @@ public class DoggoOrdersInputReader : MonoBehaviour
 
     private void Update()
     {
-        // Update runs at timeScale 0 too, so a second press lifts the pause.
         if (Input.GetKeyDown(KeyCode.Escape)) OnPausePressed?.Invoke();
     }
 }

@@ -116,7 +116,6 @@ public class Coroutine
     internal IEnumerator routine;
     private float wait;
 
-    // A WaitForSeconds holds it for that many scaled seconds.
     internal bool Advance()
     {
         if ((wait -= Time.deltaTime) > 0) return true;
@@ -145,7 +144,6 @@ public static class Time
     public static float timeScale = 1f;
     public static float deltaTime { get; private set; }
 
-    // One frame: Start once, the input, Update, then coroutines.
     public static void Frame(float unscaledSeconds, Action input)
     {
         deltaTime = unscaledSeconds * timeScale;

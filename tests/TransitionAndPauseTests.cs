@@ -2,7 +2,6 @@ using System.IO;
 using System.Linq;
 using Xunit;
 
-// One class: the tests share static state.
 public class TransitionAndPauseTests
 {
     private static string[] Play(params string[] lines)
