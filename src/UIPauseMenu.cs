@@ -23,12 +23,15 @@ public class UIPauseMenu : MonoBehaviour
         gameObject.SetActive(false);
     }
 
+    private void OnDestroy()
+    {
+        DoggoOrdersInputReader.OnPausePressed -= DoggoOrdersInputReader_OnPausePressed;
+    }
+
     //events
 
     private void DoggoOrdersInputReader_OnPausePressed()
     {
-        // The static event keeps this handler after destruction; Unity's overloaded null check
-        // skips destroyed objects.
         if (this == null) return;
         
         if (pauseActive)

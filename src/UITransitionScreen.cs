@@ -21,6 +21,13 @@ public class UITransitionScreen : MonoBehaviour
         GameManager.OnLevelEnd += GameManager_OnLevelEnd;
     }
 
+    private void OnDisable()
+    {
+        NewDoggoMovement.OnPlayerDie -= NewDoggoMovement_OnPlayerDie;
+        GameManager.OnLevelStart -= GameManager_OnLevelStart;
+        GameManager.OnLevelEnd -= GameManager_OnLevelEnd;
+    }
+
     private void Start()
     {
         CheckReferences();

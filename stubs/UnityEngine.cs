@@ -41,6 +41,8 @@ public class Object
 
     public static void Destroy(Object obj)
     {
+        (obj as Component)?.Send("OnDisable");
+        (obj as Component)?.Send("OnDestroy");
         obj.destroyed = true;
         if (obj is GameObject gameObject)
         {
@@ -99,6 +101,7 @@ public class MonoBehaviour : Component
 
     public Coroutine StartCoroutine(IEnumerator routine)
     {
+        if (this == null) throw new ObjectDisposedException(GetType().Name);
         Coroutine coroutine = new Coroutine { routine = routine };
         coroutines.Add(coroutine);
         coroutine.Advance();

@@ -19,6 +19,7 @@ public class TransitionAndPauseTests
     [Fact]
     public void LevelStartClearsTheScreen()
     {
+        Play("");
         Assert.Equal("0.3 0.0", Fills("", ""));
     }
 
